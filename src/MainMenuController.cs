@@ -176,7 +176,7 @@ public class MainMenuController : MonoBehaviour
         }
         else
         {
-            gunsPriceText.text = prices[selectedgun].ToString();
+            gunsPriceText.text = prices[selectedgun - 1].ToString();
             buyBtn.SetActive(true);
             lockIcon.SetActive(true);
             EquipedImage.SetActive(false);
@@ -267,7 +267,7 @@ public class MainMenuController : MonoBehaviour
                 }
                 else
                 {
-                    gunsPriceText.text = prices[selectedgun].ToString();
+                    gunsPriceText.text = prices[selectedgun - 1].ToString();
                     buyBtn.SetActive(true);
                     lockIcon.SetActive(true);
                     EquipedImage.SetActive(false);
@@ -340,6 +340,7 @@ public class MainMenuController : MonoBehaviour
     public void CoinsReward()
     {
         Debug.Log("added");
+        updateText();
     }
     void NotCash()
     {
