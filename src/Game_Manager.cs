@@ -68,6 +68,7 @@ public class Game_Manager : MonoBehaviour
 		void Start ()
 		{
 				Adds.instance.HideAdmobBannerAd ();
+				Time.timeScale = 1f;
 				isBossZombie = false;
 				Debug.Log ("Level No." + PlayerPrefs.GetInt ("level"));
 				Playerpos = GameObject.Find ("PlayerPOS");
