@@ -102,10 +102,10 @@ public static class Program
     static void Show(Transform transform, string indent)
     {
         var go = transform.gameObject;
-        var components = go.GetComponents<Component>().Skip(1).Select(Describe);
+        var components = string.Concat(go.GetComponents<Component>().Skip(1).Select(c => " " + Describe(c)));
         var place = transform.position.Equals(default(Vector3)) && transform.eulerAngles.Equals(default(Vector3)) ? ""
             : " at " + transform.position + " turned " + transform.eulerAngles;
-        Console.WriteLine(indent + go.name + (go.activeSelf ? "" : " (inactive)") + place + ": " + string.Join(", ", components));
+        Console.WriteLine(indent + go.name + (go.activeSelf ? "" : " (inactive)") + place + components);
         for (int i = 0; i < transform.childCount; i++)
             Show(transform.GetChild(i), indent + "  ");
     }

@@ -38,8 +38,8 @@ public class MainMenuTests
         Assert.False(Active("VideoScreen"));
         Assert.Equal("700", Text("Cash"));
         var output = Do("MainMenuController.MainMenuButtonClick Play", "show LevelPanel");
-        Assert.Contains("Level 3: Button\n    Lock 3 (inactive)", output);
-        Assert.Contains("Level 4: Button (off)\n    Lock 4:", output);
+        Assert.Contains("Level 3 Button\n    Lock 3 (inactive)", output);
+        Assert.Contains("Level 4 Button (off)\n    Lock 4\n", output);
         Assert.True(Muted("click"));
         Assert.False(Muted("menu music"));
     }
