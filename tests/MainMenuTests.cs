@@ -1,4 +1,3 @@
-using System.Linq;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
@@ -52,7 +51,7 @@ public class MainMenuTests
         Do("MainMenuController.LevelBack");
         Assert.False(Active("LevelPanel"));
         Do("MainMenuController.MainMenuButtonClick Play");
-        var menu = Object.FindObjectsOfType(typeof(MainMenuController)).Cast<MainMenuController>().Single();
+        var menu = MainMenuController.instance;
         menu.SetActiveLevelNumberPref(3);
         Assert.Equal(3, PlayerPrefs.GetInt("level"));
         Assert.Contains(menu.LoadingText.text, menu.tipText);
