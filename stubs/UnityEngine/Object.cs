@@ -90,12 +90,6 @@ namespace UnityEngine
                 Engine.Send(component, methodName, value);
         }
 
-        public void SendMessage(string methodName)
-        {
-            foreach (var component in components.ToList())
-                Engine.Send(component, methodName);
-        }
-
         public static GameObject Find(string name)
         {
             return Engine.Active().FirstOrDefault(go => go.name == name);
