@@ -120,6 +120,8 @@ public static class Scenes
         var ui = Add<UI_Manager>("UI_Manager");
         ui.loading = Make("Loading", canvas, false);
         ui.pausPanel = Make("PausePanel", canvas, false);
+        ui.TPS_BTN = game.TPS_BTN;
+        ui.FPS_BTN = game.FPS_BTN;
         var soundManager = Add<SoundManager>("SoundManager");
         typeof(SoundManager).GetField("sounds", BindingFlags.NonPublic | BindingFlags.Instance)
             .SetValue(soundManager, sounds.Select(name => new Sound { name = name, clip = new AudioClip { name = name } }).ToArray());

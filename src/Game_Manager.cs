@@ -397,7 +397,7 @@ public class Game_Manager : MonoBehaviour
 		public void LevelClear ()
 		{
 
-				if (PlayerPrefs.GetInt ("UnlockLevel") < 15) {
+				if (PlayerPrefs.GetInt ("UnlockLevel") < 15 && PlayerPrefs.GetInt ("UnlockLevel") <= PlayerPrefs.GetInt ("level")) {
 						PlayerPrefs.SetInt ("UnlockLevel", PlayerPrefs.GetInt ("UnlockLevel") + 1);
 				}
 				Instruction_text.text = string.Empty;
@@ -501,7 +501,7 @@ public class Game_Manager : MonoBehaviour
 						Invoke ("delaylevel1Comming", 2);
 						Invoke ("delayPistal_level1", 3.5f);
 				}
-				if (PlayerPrefs.GetInt ("level") == 0 && pickedObject_Count == 3) {
+				if (PlayerPrefs.GetInt ("level") == 0 && pickedObject_Count == 3 && !IsInvoking ("DelayFirstLevel")) {
 						Invoke ("DelayFirstLevel", 2f);
 				}
 				if (PlayerPrefs.GetInt ("level") == 1 && zombiekill == 15) {
@@ -538,7 +538,9 @@ public class Game_Manager : MonoBehaviour
 		{
 				
 				PlayerPrefs.SetInt ("level", PlayerPrefs.GetInt ("level") + 1);
-				PlayerPrefs.SetInt ("UnlockLevel", PlayerPrefs.GetInt ("UnlockLevel") + 1);
+				if (PlayerPrefs.GetInt ("UnlockLevel") < PlayerPrefs.GetInt ("level")) {
+						PlayerPrefs.SetInt ("UnlockLevel", PlayerPrefs.GetInt ("UnlockLevel") + 1);
+				}
 				SceneManager.LoadScene ("SCI-FI-LIghts-Bake");
 		}
 
@@ -601,7 +603,7 @@ public class Game_Manager : MonoBehaviour
 						GameObject.Find ("Big_Door_close (9)").GetComponent<Animator> ().SetInteger ("updoor", 1);
 						GameObject.Find ("Big_Door_close (9)").GetComponent<AudioSource> ().Play ();
 						CancelInvoke ();
-						StopCoroutine (UITextTypeWriter.instance.PlayText ());
+						UITextTypeWriter.instance.StopCoroutine ("PlayText");
 						Invoke ("TextClearDelay", 2.5f);
 						skip.SetActive (false);
 						joystick.SetActive (true);

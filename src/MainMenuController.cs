@@ -197,7 +197,8 @@ public class MainMenuController : MonoBehaviour
             PlayerPrefs.SetInt("TotalCash", totalCash);
             Debug.Log("Select Gun= " + selectedgun);
             PlayerPrefs.SetInt("UnlockWeaponNo" + selectedgun.ToString(), 1);
-            Debug.Log("Select Gun= " + PlayerPrefs.GetInt("UnlockWeaponNo"));
+            Debug.Log("Select Gun= " + PlayerPrefs.GetInt("UnlockWeaponNo" + selectedgun.ToString()));
+            finalSelectedGun = selectedgun;
             lockIcon.SetActive(false);
             buyBtn.SetActive(false);
             EquipedImage.SetActive(true);
@@ -331,7 +332,6 @@ public class MainMenuController : MonoBehaviour
 
     public void CoinsRewardClick()
     {
-        PlayerPrefs.SetInt("TotalCash", PlayerPrefs.GetInt("TotalCash") + 300);
         Debug.Log("calling coin rewarded video");
         Adds.instance.ShowRewardBasedVideo();
 
@@ -339,6 +339,7 @@ public class MainMenuController : MonoBehaviour
 
     public void CoinsReward()
     {
+        PlayerPrefs.SetInt("TotalCash", PlayerPrefs.GetInt("TotalCash") + 300);
         Debug.Log("added");
         updateText();
     }

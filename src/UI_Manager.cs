@@ -4,8 +4,8 @@ using ControlFreak2;
 using UnityEngine.SceneManagement;
 public class UI_Manager : MonoBehaviour
 {
-    private GameObject TPS_BTN;
-    private GameObject FPS_BTN;
+    public GameObject TPS_BTN;
+    public GameObject FPS_BTN;
     private GameObject GrenadeAmmo;
     public GameObject loading;
     public GameObject pausPanel;

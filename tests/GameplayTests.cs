@@ -130,6 +130,11 @@ public class GameplayTests
         Do("Game_Manager.CameraFPS");
         Assert.False(camera.thirdPersonActive || Active("FPS"));
         Assert.True(Active("TPS"));
+        Do("UI_Manager.CameraTPS");
+        Assert.True(camera.thirdPersonActive && Active("FPS"));
+        Assert.False(Active("TPS"));
+        Do("UI_Manager.CameraFPS");
+        Assert.False(camera.thirdPersonActive || Active("FPS"));
     }
 
     [Fact]
@@ -170,6 +175,13 @@ public class GameplayTests
         Assert.Equal(1, PlayerPrefs.GetInt("level"));
         Assert.Equal(1, PlayerPrefs.GetInt("UnlockLevel"));
         Assert.Contains("play Glad", Do("wait 2"));
+
+        Do("UI_Manager.UIButtonClick Home", "wait 0.02");
+        Level(0);
+        Do("Game_Manager.pickedObject_Count 3");
+        Kill(1);
+        Do("wait 2");
+        Assert.Equal(1, PlayerPrefs.GetInt("UnlockLevel"));
     }
 
     [Fact]
@@ -188,6 +200,9 @@ public class GameplayTests
         Assert.Equal(1050, PlayerPrefs.GetInt("TotalCash"));
         Assert.Equal(1, PlayerPrefs.GetInt("UnlockLevel"));
 
+        PlayerPrefs.SetInt("UnlockLevel", 5);
+        Game.LevelClear();
+        Assert.Equal(5, PlayerPrefs.GetInt("UnlockLevel"));
         PlayerPrefs.SetInt("UnlockLevel", 15);
         Game.LevelClear();
         Assert.Equal(15, PlayerPrefs.GetInt("UnlockLevel"));

@@ -99,6 +99,7 @@ public class MainMenuTests
         Do("MainMenuController.gunstoreButtonClick 5", "MainMenuController.buyButtonClick");
         Assert.Equal(500, PlayerPrefs.GetInt("TotalCash"));
         Assert.Equal(1, PlayerPrefs.GetInt("UnlockWeaponNo5"));
+        Assert.Equal(5, MainMenuController.finalSelectedGun);
         Assert.Equal("500", Text("Cash"));
         Assert.True(Active("Equipped"));
         Assert.False(Active("Buy") || Active("LockIcon"));

@@ -147,6 +147,11 @@ namespace UnityEngine
             Engine.calls.RemoveAll(call => call.owner == this && call.routine == null);
         }
 
+        public bool IsInvoking(string methodName)
+        {
+            return Engine.calls.Exists(call => call.owner == this && call.routine == null && call.name == methodName);
+        }
+
         public void StartCoroutine(string methodName)
         {
             var routine = (IEnumerator)GetType().GetMethod(methodName).Invoke(this, null);
