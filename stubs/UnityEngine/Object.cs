@@ -162,11 +162,6 @@ namespace UnityEngine
         {
             Engine.calls.RemoveAll(call => call.owner == this && call.routine != null && call.name == methodName);
         }
-
-        public void StopCoroutine(IEnumerator routine)
-        {
-            Engine.calls.RemoveAll(call => call.routine == routine);
-        }
     }
 
     public class Transform : Component
