@@ -1,7 +1,6 @@
 using System.Linq;
 using UnityEngine;
 using UnityEngine.SceneManagement;
-using UnityEngine.UI;
 using Xunit;
 using static Play;
 
@@ -152,7 +151,7 @@ public class GameplayTests
         Kill(1);
         Do("wait 0.1");
         Assert.True(Active("LevelComplete"));
-        Assert.Equal("2", GameObject.Find("HeadShot").GetComponent<Text>().text);
+        Assert.Equal("2", Text("HeadShot"));
     }
 
     [Fact]
@@ -195,8 +194,8 @@ public class GameplayTests
         Assert.Contains("[sound] stop BGMusic", output);
         Assert.Contains("[sound] play complete", output);
         Assert.Contains("[ad] interstitial shown", output);
-        Assert.Equal("8", GameObject.Find("TotalKill").GetComponent<Text>().text);
-        Assert.Equal("1000", GameObject.Find("Credit").GetComponent<Text>().text);
+        Assert.Equal("8", Text("TotalKill"));
+        Assert.Equal("1000", Text("Credit"));
         Assert.Equal(1050, PlayerPrefs.GetInt("TotalCash"));
         Assert.Equal(1, PlayerPrefs.GetInt("UnlockLevel"));
 
@@ -383,6 +382,6 @@ public class GameplayTests
         Do("Game_Manager.LevelFailedFun", "Game_Manager.reviviebuttonclick");
         Assert.Contains("[ad] banner shown", Do("UI_Manager.UIButtonClick Home", "wait 0.02"));
         Assert.Contains("added", Do("MainMenuController.CoinsRewardClick"));
-        Assert.Equal("300", GameObject.Find("Cash").GetComponent<Text>().text);
+        Assert.Equal("300", Text("Cash"));
     }
 }

@@ -1,16 +1,10 @@
 using UnityEngine;
 using UnityEngine.SceneManagement;
-using UnityEngine.UI;
 using Xunit;
 using static Play;
 
 public class MainMenuTests
 {
-    static string Text(string name)
-    {
-        return GameObject.Find(name).GetComponent<Text>().text;
-    }
-
     static bool Muted(string name)
     {
         return GameObject.Find(name).GetComponent<AudioSource>().mute;

@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using UnityEngine;
+using UnityEngine.UI;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -42,6 +43,11 @@ static class Play
         Assert.DoesNotContain("Exception", errors.ToString());
         Assert.DoesNotContain("cannot carry out", output.ToString());
         return output.ToString();
+    }
+
+    public static string Text(string name)
+    {
+        return GameObject.Find(name).GetComponent<Text>().text;
     }
 
     public static bool Active(string name)
